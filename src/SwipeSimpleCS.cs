@@ -30,6 +30,7 @@ public class SwipeSimpleCS : MonoBehaviour
         // The first vehicle is always owned, so Start marks it unlocked on every launch before any
         // ownership check reads it.
         PlayerPrefs.SetInt("Bike1", 1);
+        bikeType = PlayerPrefs.GetInt("biketype");
 
         // Hides every vehicle and stat panel and sets each vehicle's height to 32, keeping its x
         // and z, so the saved choice can then be shown alone.
