@@ -63,11 +63,13 @@ public static class Game {
 				UnityEngine.Object.FindObjectOfType<RCCCarControllerV2> ().GetComponent<Rigidbody> ().velocity = new Vector3 (0f, 0f, Number (word[1]));
 				break;
 			case "press":
+				Input.touchCount = 1;
 				foreach (MonoBehaviour script in Find (word[1]).GetComponents<MonoBehaviour> ()) {
 					(script as IPointerDownHandler)?.OnPointerDown (new PointerEventData ());
 				}
 				break;
 			case "release":
+				Input.touchCount = 0;
 				foreach (MonoBehaviour script in Find (word[1]).GetComponents<MonoBehaviour> ()) {
 					(script as IPointerUpHandler)?.OnPointerUp (new PointerEventData ());
 				}

@@ -91,10 +91,11 @@ public class HomeButton : MonoBehaviour {
 
 		PlayGamesPlatform.Activate ();
 
-		// The callback runs later and writes userName without checking success. Until it runs, the
+		// The callback runs later and writes userName only when sign-in succeeds. Until then, the
 		// name saved from an earlier session is shown.
 		Social.localUser.Authenticate((bool success) =>
 			{
+				if(!success) return;
 				userTxtHome.text=Social.localUser.userName;
 				userTxtSelection.text=Social.localUser.userName;
 				userTxtPlayMode.text=Social.localUser.userName;
@@ -486,6 +487,7 @@ public class HomeButton : MonoBehaviour {
 			
 			Social.localUser.Authenticate((bool success) =>
 			                              {
+				if(!success) return;
 				userTxtHome.text=Social.localUser.userName;
 				userTxtSelection.text=Social.localUser.userName;
 				userTxtPlayMode.text=Social.localUser.userName;

@@ -10,6 +10,8 @@ public class ReverseGearSR : MonoBehaviour{
 	void Start () {
 	
 			playerObj=FindObjectOfType<RCCCarControllerV2>().gameObject;
+		// The flag is static, so each scene starts in forward gear to match the button's sprite.
+		isReverseGear=false;
 		rigid=playerObj.GetComponent<Rigidbody>();
 	}
 	public void showReverse()

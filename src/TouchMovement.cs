@@ -19,9 +19,10 @@ public class TouchMovement : MonoBehaviour {
 	 public  void moveUpdate()
 	{
 
-		if(Application.platform==RuntimePlatform.Android )
+		if(Application.platform==RuntimePlatform.Android && Input.touchCount>0)
 		{
-		// On Android this reads touch 0 every frame, which needs at least one active touch.
+		// On Android this reads touch 0 while a finger is down; with none, the mouse position, which
+		// holds the last touch.
 		pos=Camera.main.ScreenToWorldPoint(new Vector3(Input.GetTouch (0).position.x, Input.GetTouch (0).position.y,1));
 		}else	{
 			pos=Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y,1));

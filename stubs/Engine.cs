@@ -31,6 +31,7 @@ namespace UnityEngine
 			AudioListener.pause = false;
 			AudioListener.volume = 1;
 			Input.keysUp.Clear();
+			Input.touchCount = 0;
 			Social.localUser = new LocalUser();
 			GooglePlayGames.PlayGamesPlatform.activated = false;
 		}

@@ -125,10 +125,12 @@ namespace UnityEngine
 		public Vector2 position;
 	}
 
-	// The example host sets the pointer and the keys released in a frame; touch 0 is the pointer.
+	// The example host sets the pointer and the keys released in a frame; touch 0 is the pointer,
+	// held from a press to its release.
 	public static class Input
 	{
 		public static Vector3 mousePosition;
+		public static int touchCount;
 		public static readonly HashSet<KeyCode> keysUp = new HashSet<KeyCode>();
 
 		public static bool GetKeyUp(KeyCode key)
@@ -138,6 +140,10 @@ namespace UnityEngine
 
 		public static Touch GetTouch(int index)
 		{
+			if (index >= touchCount)
+			{
+				throw new ArgumentException("Index out of bounds.");
+			}
 			return new Touch { position = new Vector2(mousePosition.x, mousePosition.y) };
 		}
 	}

@@ -161,6 +161,9 @@ public class LevelTests : Play {
 		Assert.Equal ("Forward", Get<UnityEngine.UI.Image> ("ReverseGearSR").sprite.name);
 		Run ("speed 0.9", "call ReverseGearSR showReverse");
 		Assert.Equal ("Reverse", Get<UnityEngine.UI.Image> ("ReverseGearSR").sprite.name);
+		// A new scene starts in forward gear, as its button shows.
+		Run ("call PauseMenu ReloadLev", "call ReverseGearSR showReverse");
+		Assert.Equal ("Reverse", Get<UnityEngine.UI.Image> ("ReverseGearSR").sprite.name);
 		Run ("call ReverseGearSR showReverse");
 		Assert.Equal ("Forward", Get<UnityEngine.UI.Image> ("ReverseGearSR").sprite.name);
 	}
@@ -194,6 +197,16 @@ public class LevelTests : Play {
 		Assert.Equal (new Vector3 (1f, 1f, 1f), Obj ("TouchMovement").transform.position);
 		Run ("pointer 840 260", "drag TouchMovement");
 		Assert.Equal (new Vector3 (2f, 1f, 1f), Obj ("TouchMovement").transform.position);
+		// On a device with no finger down it goes on following the pointer, and the touch when one is down.
+		Application.platform = RuntimePlatform.Android;
+		try {
+			Run ("wait 0.1");
+			Assert.Equal (new Vector3 (2f, -1f, 1f), Obj ("TouchMovement").transform.position);
+			Run ("press CameraRtSr", "pointer 740 460", "wait 0.1");
+			Assert.Equal (new Vector3 (1f, 1f, 1f), Obj ("TouchMovement").transform.position);
+		} finally {
+			Application.platform = RuntimePlatform.LinuxPlayer;
+		}
 	}
 
 	[Fact]

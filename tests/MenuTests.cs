@@ -138,7 +138,7 @@ public class MenuTests : Play {
 		Assert.Contains ("Social.ReportProgress ACHIEVEMENT_ID_PLACEHOLDER_2", output);
 		GooglePlayGames.PlayGamesPlatform.user = null;
 		Game.Start ();
-		Assert.Equal ("Welcome Guest", Text ("userTxtHome"));
+		Assert.Equal ("Ann", Text ("userTxtHome"));
 		GooglePlayGames.PlayGamesPlatform.user = "Bo";
 		output = Run ("call HomeButton showMyAchievement");
 		Assert.DoesNotContain ("Social.ShowAchievementsUI", output);
