@@ -40,7 +40,7 @@ public class ParkDestination : MonoBehaviour {
 	cashmanagerObj=(CashManager)FindObjectOfType(typeof(CashManager));
 	timerObj=(ScoreManager)FindObjectOfType(typeof(ScoreManager));
 		rigid=playerObj.GetComponent<Rigidbody>();
-		ringObj=(GameObject)GameObject.FindGameObjectWithTag("Ring");
+		ringObj=GameObject.FindGameObjectWithTag("Ring");
 	}
 	
 	void Update () {

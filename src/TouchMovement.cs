@@ -28,7 +28,7 @@ public class TouchMovement : MonoBehaviour {
 			pos=Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y,1));
 
 		}
-		transform.position=new Vector3(pos.x,pos.y*1f,pos.z);
+		transform.position=new Vector3(pos.x,pos.y,pos.z);
 	
 	}
 	void OnMouseDrag() {
