@@ -153,9 +153,9 @@ public class HomeButton : MonoBehaviour {
 
     void Update()
     {
-		// soundIndex and gameIndex1 are one-shot requests (1 stop, 2 play). Each is reset to 0
-		// once handled, so the sources are touched once per toggle and not every frame.
-		if (SoundManager.isVehicleSound && PauseMenu.soundIndex == 1) {
+		// vehicleSoundIndex and gameSoundIndex are one-shot requests (1 stop, 2 play). Each is reset
+		// to 0 once handled, so the sources are touched once per toggle and not every frame.
+		if (SoundManager.isVehicleSound && PauseMenu.vehicleSoundIndex == 1) {
 			AudioSource[] audios = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
 			foreach (AudioSource audio in audios)
 			{
@@ -165,8 +165,8 @@ public class HomeButton : MonoBehaviour {
 
 				
 			}
-			PauseMenu.soundIndex = 0;
-		} else if (!SoundManager.isVehicleSound && PauseMenu.soundIndex == 2) {
+			PauseMenu.vehicleSoundIndex = 0;
+		} else if (!SoundManager.isVehicleSound && PauseMenu.vehicleSoundIndex == 2) {
 			AudioSource[] audios = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
 			foreach (AudioSource audio in audios)
 			{
@@ -176,17 +176,17 @@ public class HomeButton : MonoBehaviour {
 				
 				
 			}
-			PauseMenu.soundIndex = 0;
+			PauseMenu.vehicleSoundIndex = 0;
 		}
-		if (SoundManager.isGameSound && PauseMenu.gameIndex1 == 1) {
+		if (SoundManager.isGameSound && PauseMenu.gameSoundIndex == 1) {
 
 			GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<AudioSource> ().Stop ();
-			PauseMenu.gameIndex1 = 0;
+			PauseMenu.gameSoundIndex = 0;
 			Debug.Log("game stopon");
-		} else if (!SoundManager.isGameSound && PauseMenu.gameIndex1 == 2) {
+		} else if (!SoundManager.isGameSound && PauseMenu.gameSoundIndex == 2) {
 
 			GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<AudioSource> ().Play ();
-			PauseMenu.gameIndex1 = 0;
+			PauseMenu.gameSoundIndex = 0;
 
 			Debug.Log("game stopoff");
 		}
@@ -335,14 +335,14 @@ public class HomeButton : MonoBehaviour {
 				ExitMenubtns[0].DORestart();
             }
         }
-		if (SoundManager.isGameSound && PauseMenu.gameIndex1 == 1) {
+		if (SoundManager.isGameSound && PauseMenu.gameSoundIndex == 1) {
 			
 			GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<AudioSource> ().Stop ();
-			PauseMenu.gameIndex1 = 0;
-		} else if (!SoundManager.isGameSound && PauseMenu.gameIndex1 == 2) {
+			PauseMenu.gameSoundIndex = 0;
+		} else if (!SoundManager.isGameSound && PauseMenu.gameSoundIndex == 2) {
 			
 			GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<AudioSource> ().Play ();
-			PauseMenu.gameIndex1 = 0;
+			PauseMenu.gameSoundIndex = 0;
 		}
 	
 
@@ -474,8 +474,8 @@ public class HomeButton : MonoBehaviour {
 	/// <summary>
 	/// While this is true, the star total text is cleared instead of showing an area total.
 	/// </summary>
-	public void PlayModeFinder(bool idFreeMode){
-		isFreeRideActive = idFreeMode;
+	public void PlayModeFinder(bool isFreeMode){
+		isFreeRideActive = isFreeMode;
 	}
 
 	public void showMyAchievement(){

@@ -11,7 +11,7 @@ public class OncomptSR : MonoBehaviour {
 	/// Height every hidden vehicle is put back to, so each one reappears at the same showroom
 	/// height whatever it was moved to while shown.
 	/// </summary>
-	float carht=30.08f;
+	float carHeight=30.08f;
 	
 	void Start () {
 	
@@ -20,7 +20,7 @@ public class OncomptSR : MonoBehaviour {
 
 	void Update () {
 	// While the camera is heading to the main view or an area is selected, every vehicle is hidden
-	// and lifted back to carht; the activeSelf check limits this to the first frame after one was
+	// and lifted back to carHeight; the activeSelf check limits this to the first frame after one was
 	// shown.
 	if(CamLerps.isCamLerptoMain==true|| CamLerps.isAreaSelected==true)
 		{
@@ -33,11 +33,11 @@ public class OncomptSR : MonoBehaviour {
 				Vehicles[4].SetActive(false);
 				
 				
-				Vehicles[0].transform.position=new Vector3(Vehicles[0].transform.position.x,carht,Vehicles[0].transform.position.z);
-			  Vehicles[1].transform.position=new Vector3(Vehicles[1].transform.position.x,carht,Vehicles[1].transform.position.z);
-			   Vehicles[2].transform.position=new Vector3(Vehicles[2].transform.position.x,carht,Vehicles[2].transform.position.z);
-			    Vehicles[3].transform.position=new Vector3(Vehicles[3].transform.position.x,carht,Vehicles[3].transform.position.z);
-			    Vehicles[4].transform.position=new Vector3(Vehicles[4].transform.position.x,carht,Vehicles[4].transform.position.z);
+				Vehicles[0].transform.position=new Vector3(Vehicles[0].transform.position.x,carHeight,Vehicles[0].transform.position.z);
+			  Vehicles[1].transform.position=new Vector3(Vehicles[1].transform.position.x,carHeight,Vehicles[1].transform.position.z);
+			   Vehicles[2].transform.position=new Vector3(Vehicles[2].transform.position.x,carHeight,Vehicles[2].transform.position.z);
+			    Vehicles[3].transform.position=new Vector3(Vehicles[3].transform.position.x,carHeight,Vehicles[3].transform.position.z);
+			    Vehicles[4].transform.position=new Vector3(Vehicles[4].transform.position.x,carHeight,Vehicles[4].transform.position.z);
 			  
 			}
 		
@@ -58,10 +58,10 @@ public class OncomptSR : MonoBehaviour {
 			Vehicles[3].SetActive(false);
 			Vehicles[4].SetActive(false);
 			
-			Vehicles[1].transform.position=new Vector3(Vehicles[1].transform.position.x,carht,Vehicles[1].transform.position.z);
-			Vehicles[2].transform.position=new Vector3(Vehicles[2].transform.position.x,carht,Vehicles[2].transform.position.z);
-			Vehicles[3].transform.position=new Vector3(Vehicles[3].transform.position.x,carht,Vehicles[3].transform.position.z);
-			Vehicles[4].transform.position=new Vector3(Vehicles[4].transform.position.x,carht,Vehicles[4].transform.position.z);
+			Vehicles[1].transform.position=new Vector3(Vehicles[1].transform.position.x,carHeight,Vehicles[1].transform.position.z);
+			Vehicles[2].transform.position=new Vector3(Vehicles[2].transform.position.x,carHeight,Vehicles[2].transform.position.z);
+			Vehicles[3].transform.position=new Vector3(Vehicles[3].transform.position.x,carHeight,Vehicles[3].transform.position.z);
+			Vehicles[4].transform.position=new Vector3(Vehicles[4].transform.position.x,carHeight,Vehicles[4].transform.position.z);
 
 		}
 		else if(PlayerPrefs.GetInt("biketype")==1)
@@ -72,10 +72,10 @@ public class OncomptSR : MonoBehaviour {
 			Vehicles[3].SetActive(false);
 			Vehicles[4].SetActive(false);
 			
-			Vehicles[0].transform.position=new Vector3(Vehicles[0].transform.position.x,carht,Vehicles[0].transform.position.z);
-			Vehicles[2].transform.position=new Vector3(Vehicles[2].transform.position.x,carht,Vehicles[2].transform.position.z);
-			Vehicles[3].transform.position=new Vector3(Vehicles[3].transform.position.x,carht,Vehicles[3].transform.position.z);
-			Vehicles[4].transform.position=new Vector3(Vehicles[4].transform.position.x,carht,Vehicles[4].transform.position.z);
+			Vehicles[0].transform.position=new Vector3(Vehicles[0].transform.position.x,carHeight,Vehicles[0].transform.position.z);
+			Vehicles[2].transform.position=new Vector3(Vehicles[2].transform.position.x,carHeight,Vehicles[2].transform.position.z);
+			Vehicles[3].transform.position=new Vector3(Vehicles[3].transform.position.x,carHeight,Vehicles[3].transform.position.z);
+			Vehicles[4].transform.position=new Vector3(Vehicles[4].transform.position.x,carHeight,Vehicles[4].transform.position.z);
 		
 		}
 		
@@ -87,10 +87,10 @@ public class OncomptSR : MonoBehaviour {
 			Vehicles[3].SetActive(false);
 			Vehicles[4].SetActive(false);
 			
-			Vehicles[0].transform.position=new Vector3(Vehicles[0].transform.position.x,carht,Vehicles[0].transform.position.z);
-			Vehicles[1].transform.position=new Vector3(Vehicles[1].transform.position.x,carht,Vehicles[1].transform.position.z);
-			Vehicles[3].transform.position=new Vector3(Vehicles[3].transform.position.x,carht,Vehicles[3].transform.position.z);
-			Vehicles[4].transform.position=new Vector3(Vehicles[4].transform.position.x,carht,Vehicles[4].transform.position.z);
+			Vehicles[0].transform.position=new Vector3(Vehicles[0].transform.position.x,carHeight,Vehicles[0].transform.position.z);
+			Vehicles[1].transform.position=new Vector3(Vehicles[1].transform.position.x,carHeight,Vehicles[1].transform.position.z);
+			Vehicles[3].transform.position=new Vector3(Vehicles[3].transform.position.x,carHeight,Vehicles[3].transform.position.z);
+			Vehicles[4].transform.position=new Vector3(Vehicles[4].transform.position.x,carHeight,Vehicles[4].transform.position.z);
 	
 		}
 		else if(PlayerPrefs.GetInt("biketype")==3)
@@ -101,10 +101,10 @@ public class OncomptSR : MonoBehaviour {
 			Vehicles[0].SetActive(false);
 			Vehicles[4].SetActive(false);
 			
-			Vehicles[0].transform.position=new Vector3(Vehicles[0].transform.position.x,carht,Vehicles[0].transform.position.z);
-			Vehicles[2].transform.position=new Vector3(Vehicles[2].transform.position.x,carht,Vehicles[2].transform.position.z);
-			Vehicles[1].transform.position=new Vector3(Vehicles[1].transform.position.x,carht,Vehicles[1].transform.position.z);
-			Vehicles[4].transform.position=new Vector3(Vehicles[4].transform.position.x,carht,Vehicles[4].transform.position.z);
+			Vehicles[0].transform.position=new Vector3(Vehicles[0].transform.position.x,carHeight,Vehicles[0].transform.position.z);
+			Vehicles[2].transform.position=new Vector3(Vehicles[2].transform.position.x,carHeight,Vehicles[2].transform.position.z);
+			Vehicles[1].transform.position=new Vector3(Vehicles[1].transform.position.x,carHeight,Vehicles[1].transform.position.z);
+			Vehicles[4].transform.position=new Vector3(Vehicles[4].transform.position.x,carHeight,Vehicles[4].transform.position.z);
 	
 		}
 		else if(PlayerPrefs.GetInt("biketype")==4)
@@ -116,10 +116,10 @@ public class OncomptSR : MonoBehaviour {
 			Vehicles[0].SetActive(false);
 			
 			
-			Vehicles[0].transform.position=new Vector3(Vehicles[0].transform.position.x,carht,Vehicles[0].transform.position.z);
-			Vehicles[2].transform.position=new Vector3(Vehicles[2].transform.position.x,carht,Vehicles[2].transform.position.z);
-			Vehicles[3].transform.position=new Vector3(Vehicles[3].transform.position.x,carht,Vehicles[3].transform.position.z);
-			Vehicles[1].transform.position=new Vector3(Vehicles[1].transform.position.x,carht,Vehicles[1].transform.position.z);
+			Vehicles[0].transform.position=new Vector3(Vehicles[0].transform.position.x,carHeight,Vehicles[0].transform.position.z);
+			Vehicles[2].transform.position=new Vector3(Vehicles[2].transform.position.x,carHeight,Vehicles[2].transform.position.z);
+			Vehicles[3].transform.position=new Vector3(Vehicles[3].transform.position.x,carHeight,Vehicles[3].transform.position.z);
+			Vehicles[1].transform.position=new Vector3(Vehicles[1].transform.position.x,carHeight,Vehicles[1].transform.position.z);
 		
 		}
 

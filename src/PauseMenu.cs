@@ -15,15 +15,15 @@ public class PauseMenu : MonoBehaviour
 	/// <summary>
 	/// These are requests read and cleared by HomeButton.Update: 1 stop, 2 play, 0 none.
 	/// </summary>
-	public static int soundIndex;
-	public static int gameIndex1;
+	public static int vehicleSoundIndex;
+	public static int gameSoundIndex;
 
     void Awake()
     {
         isPauseMenu = false;
 		isOptionMenu = false;
-		soundIndex = 0;
-		gameIndex1 = 0;
+		vehicleSoundIndex = 0;
+		gameSoundIndex = 0;
     }
 
 

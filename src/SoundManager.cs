@@ -12,18 +12,18 @@ public class SoundManager : MonoBehaviour {
 	public void GameSoundToggle () {
 		isGameSound = !isGameSound;
 		if (isGameSound) {
-			PauseMenu.gameIndex1 = 1;
+			PauseMenu.gameSoundIndex = 1;
 		} else {
-			PauseMenu.gameIndex1 = 2;
+			PauseMenu.gameSoundIndex = 2;
 		}
 	}
 
 	public void VehicleSoundToggle () {
 		isVehicleSound = !isVehicleSound;
 		if (isVehicleSound) {
-			PauseMenu.soundIndex = 1;
+			PauseMenu.vehicleSoundIndex = 1;
 		} else {
-			PauseMenu.soundIndex = 2;
+			PauseMenu.vehicleSoundIndex = 2;
 		}
 	}
 }
